@@ -44,7 +44,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) => active = value;
 
@@ -191,7 +190,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 0.02f;
-		public static float time { get; internal set; }
 	}
 
 	public class WaitForSeconds
@@ -219,14 +217,15 @@ namespace UnityEngine
 		static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static int frames;
+		static float time;
 
 		public static void Frame()
 		{
-			Time.time = ++frames * Time.deltaTime;
+			time = ++frames * Time.deltaTime;
 			foreach (var script in Scripts().Where(s => !s.started)) { script.started = true; Call(script, "Start"); }
 			foreach (var script in Scripts().Where(s => s.started)) if (Live(script) && script.enabled) Call(script, "Update");
 			coroutines.RemoveAll(c => !Live(c.owner));
-			foreach (var c in coroutines.ToList()) if (Time.time >= c.resumeAt - 0.001f) Step(c);
+			foreach (var c in coroutines.ToList()) if (time >= c.resumeAt - 0.001f) Step(c);
 			Triggers();
 			UnityEngine.SceneManagement.SceneManager.EndFrame();
 		}
@@ -248,7 +247,7 @@ namespace UnityEngine
 			try { more = c.routine.MoveNext(); }
 			catch (Exception e) { Report(e); more = false; }
 			if (!more) { coroutines.Remove(c); return; }
-			c.resumeAt = Time.time + (c.routine.Current is WaitForSeconds wait ? wait.seconds : Time.deltaTime);
+			c.resumeAt = time + (c.routine.Current is WaitForSeconds wait ? wait.seconds : Time.deltaTime);
 		}
 
 		// Calls a method of a script by name, as Unity does for its messages; one that returns IEnumerator runs as a coroutine.
