@@ -285,7 +285,6 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
-			foreach (var o in objects) foreach (var c in o.components) c.destroyed = true;
 			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
