@@ -34,11 +34,13 @@ public static class Moves
 		for (int i = 0; i < Math.Round(seconds / Time.deltaTime); i++) Engine.Frame();
 	}
 
-	// press, S seconds of frames, release; a release on an object gone inactive is not delivered
+	// press, S seconds of frames, release; a release on an object gone inactive is not delivered;
+	// a button off the screen (800 x 480 around the origin) can't be pressed
 	static void hold(string name, float seconds)
 	{
 		var pressed = Scenes.presses.FirstOrDefault(p => p.Key.name == name && p.Key.activeInHierarchy);
-		if (pressed.Key == null || !pressed.Key.GetComponent<Button>().enabled)
+		if (pressed.Key == null || !pressed.Key.GetComponent<Button>().enabled
+			|| Math.Abs(pressed.Key.transform.localPosition.x) > 400f || Math.Abs(pressed.Key.transform.localPosition.y) > 240f)
 		{
 			Console.WriteLine(name + " can't be pressed now");
 			return;

@@ -52,11 +52,13 @@ public class RuleTests
 		Assert.False(Play.next_in_place());
 	}
 
-	[Fact]
-	public void a_button_does_nothing_before_its_script_enables_it()
+	[Theory]
+	[InlineData(0, "wait 1\nclick play\nwait 2", "main_menu")]
+	[InlineData(1, "click next\nwait 1.5", "wheat_cutting")]
+	public void a_button_does_nothing_before_its_script_enables_it(int build_index, string moves, string scene)
 	{
-		Play.from(0, "wait 1\nclick play\nwait 2");
-		Assert.Equal("main_menu", SceneManager.loaded);
+		Play.from(build_index, moves);
+		Assert.Equal(scene, SceneManager.loaded);
 	}
 
 	[Fact]
