@@ -31,6 +31,7 @@ public class cutting_wheet_script : MonoBehaviour {
 			if (wheet_cutting_script.instance.listOfUpperWheat.Count >= 11) {
 				for(int i =0;i<wheet_cutting_script.instance.listOfUpperWheat.Count;i++){
 					wheet_cutting_script.instance.listOfUpperWheat [i].AddComponent<Drag> ();
+				}
 					Destroy (GameObject.Find ("ari").GetComponent<Drag> ());
 					GameObject.Find ("Wheet_cutting").GetComponent<AudioSource> ().Stop ();
 					GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;
@@ -41,7 +42,6 @@ public class cutting_wheet_script : MonoBehaviour {
 					yield return new WaitForSeconds (2);
 					GameObject.Find("basket").GetComponent<BoxCollider>().enabled = true;
 					GameObject.Find ("Text1").GetComponent<Text> ().enabled = true;
-				}
 			}
 			yield return new WaitForSeconds (1);
 		}

@@ -19,7 +19,7 @@ public class load_in_tractor : MonoBehaviour {
 		GameObject.Find("particle1").GetComponent<AudioSource>().Play();
 		//loading baskets in trucks
 		if (col.gameObject.tag == "baskets") {
-			GameManager.Instance.load_count++;
+			int loaded = ++GameManager.Instance.load_count;
 			Debug.Log (GameManager.Instance.load_count);
 			Destroy (col.gameObject.GetComponent<Drag> ());
 			col.gameObject.transform.parent =this.gameObject.transform;
@@ -38,7 +38,7 @@ public class load_in_tractor : MonoBehaviour {
 
 			}
 
-			if (GameManager.Instance.load_count == 3) {
+			if (loaded == 3) {
 				GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled = false;
 				yield return new WaitForSeconds (1);
 				yield return new WaitForSeconds (2);
