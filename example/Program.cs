@@ -19,15 +19,15 @@ public static class Moves
 	public static void play(string line)
 	{
 		var words = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
-		if (words.Length == 2 && words[0] == "wait") wait(number(words[1]));
+		if (words.Length == 2 && words[0] == "wait" && number(words[1], out float seconds)) wait(seconds);
 		else if (words.Length == 2 && words[0] == "click") hold(words[1], 0);
-		else if (words.Length == 3 && words[0] == "hold") hold(words[1], number(words[2]));
+		else if (words.Length == 3 && words[0] == "hold" && number(words[2], out float held)) hold(words[1], held);
 		else if (words.Length == 3 && words[0] == "drag") drag(words[1], words[2]);
 		else if (words.Length == 2 && words[0] == "show") show(words[1]);
 		else if (words.Length > 0) Console.WriteLine("moves: wait S | click NAME | hold NAME S | drag NAME TARGET | show NAME");
 	}
 
-	static float number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+	static bool number(string word, out float value) => float.TryParse(word, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
 
 	static void wait(float seconds)
 	{
