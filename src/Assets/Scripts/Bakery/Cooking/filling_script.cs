@@ -62,10 +62,9 @@ public class filling_script : MonoBehaviour
 
     private IEnumerator buttons_working()
     {
-        int a = b;
-        if (a != 1)
+        if (b != 1)
         {
-            if (a == 2)
+            if (b == 2)
             {
                 count++;
                 GameObject.Find("button_2").GetComponent<UnityEngine.UI.Button>().enabled = false;
@@ -86,7 +85,7 @@ public class filling_script : MonoBehaviour
                 GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
                 StartCoroutine("check_count");
             }
-            else if (a == 3)
+            else if (b == 3)
             {
                 count++;
                 GameObject.Find("button_3").GetComponent<UnityEngine.UI.Button>().enabled = false;
