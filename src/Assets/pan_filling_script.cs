@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class pan_filling_script : MonoBehaviour {
-    int b,count,count2;
+    int selected,count,count2;
     // Use this for initialization
     IEnumerator Start () {
         Camera.main.aspect = 1.5f;
@@ -14,7 +14,7 @@ public class pan_filling_script : MonoBehaviour {
         GameObject.Find("text_sound").GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(3);
         iTween.MoveTo(GameObject.Find("text"), iTween.Hash("Position", new Vector3(0, 4.71f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
-        b = 0; count = 0; count2 = 0;
+        selected = 0; count = 0; count2 = 0;
         yield return new WaitForSeconds(1);
         GameObject.Find("lines").GetComponent<Animator>().enabled = true;
         GameObject.Find("wheels").GetComponent<Animator>().enabled = true;
@@ -36,15 +36,15 @@ public class pan_filling_script : MonoBehaviour {
 	void Update () {
 		
 	}
-    public void selected_button(int a)
+    public void selected_button(int button)
     {
-        b = a;
+        selected = button;
         GameObject.Find("Clik_1").GetComponent<AudioSource>().Play();
         StartCoroutine("buttons_working");
     }
     IEnumerator buttons_working()
     {
-        switch(b)
+        switch(selected)
         {
             case 1:
                 {

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 
 public class mix_ingredient_script : MonoBehaviour {
 	public GameObject[] indicator;
-	int a;
-	int c;
+	int grind_count;
+	int selected;
 	// Use this for initialization
 	IEnumerator Start () {
 		Camera.main.aspect = 1.5f;
@@ -18,7 +18,7 @@ public class mix_ingredient_script : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("text"), iTween.Hash("Position",new Vector3(0f,4.71f,0f),"time", 1f, "islocal", true, "easetype", "linear"));
 		GameManager.Instance.load_count1 = 0;
 		yield return new WaitForSeconds(1f);	
-		a = 0;
+		grind_count = 0;
 		iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x",-3.78f, "y",2.1f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(2f);	
 		GameObject.Find ("wheet_indicator").GetComponent<SpriteRenderer>().enabled = true;
@@ -32,7 +32,7 @@ public class mix_ingredient_script : MonoBehaviour {
 
 	public void flour_machine_on()
 	{
-		a = a+1;
+		grind_count = grind_count+1;
 		GameObject.Find ("Clik_1").GetComponent<AudioSource>().Play();
 		GameObject.Find ("Flour_machine").GetComponent<AudioSource>().Play();
 		GameObject.Find ("indicator (0)").GetComponent<SpriteRenderer>().enabled = false;
@@ -46,7 +46,7 @@ public class mix_ingredient_script : MonoBehaviour {
 
 	IEnumerator machine_working()
 	{
-		if(a == 1) {
+		if(grind_count == 1) {
 			GameObject.Find ("wheet_partical").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("wheat_powder").GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find ("wheat_powder").GetComponent<Animator>().enabled = true;
@@ -63,7 +63,7 @@ public class mix_ingredient_script : MonoBehaviour {
 			GameObject.Find ("Flour_machine").GetComponent<AudioSource>().Stop();
 			GameObject.Find ("Hit").GetComponent<ParticleSystem>().Play();
 		}
-		if(a == 2) {
+		if(grind_count == 2) {
 			GameObject.Find ("wheet_partical").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("wheet_partical").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("wheat_powder").GetComponent<SpriteRenderer>().enabled = true;
@@ -82,16 +82,16 @@ public class mix_ingredient_script : MonoBehaviour {
 			GameObject.Find ("Hit").GetComponent<ParticleSystem>().Play();
 		}
 	}
-	public void selected_Button(int b)
+	public void selected_Button(int button)
 	{
-		c=b;
+		selected=button;
 		GameObject.Find ("Clik_1").GetComponent<AudioSource>().Play();
 		StartCoroutine(buttons_working());
 	}
 
 	IEnumerator buttons_working()
 	{
-		switch(c)
+		switch(selected)
 		{
 		case 1:
 			indicator [1].GetComponent<SpriteRenderer>().enabled = false;

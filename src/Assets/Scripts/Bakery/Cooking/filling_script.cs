@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 public class filling_script : MonoBehaviour
 {
-	private int b;
+	private int selected;
 
     private int count;
 
@@ -21,7 +21,7 @@ public class filling_script : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		iTween.MoveTo(GameObject.Find("text"), iTween.Hash("Position", new Vector3(0f, 4.71f, 0f), "time", 1f, "islocal", true, "easetype", "linear"));
 
-        b = 0;
+        selected = 0;
         count = 0;
         count2 = 0;
         yield return new WaitForSeconds(1f);
@@ -52,9 +52,9 @@ public class filling_script : MonoBehaviour
 	{
 	}
 
-	public void selected_button(int a)
+	public void selected_button(int button)
 	{
-        b = a;
+        selected = button;
         GameObject.Find("Clik_1").GetComponent<AudioSource>().Play();
         StartCoroutine("buttons_working");
 
@@ -62,9 +62,9 @@ public class filling_script : MonoBehaviour
 
     private IEnumerator buttons_working()
     {
-        if (b != 1)
+        if (selected != 1)
         {
-            if (b == 2)
+            if (selected == 2)
             {
                 count++;
                 GameObject.Find("button_2").GetComponent<UnityEngine.UI.Button>().enabled = false;
@@ -85,7 +85,7 @@ public class filling_script : MonoBehaviour
                 GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
                 StartCoroutine("check_count");
             }
-            else if (b == 3)
+            else if (selected == 3)
             {
                 count++;
                 GameObject.Find("button_3").GetComponent<UnityEngine.UI.Button>().enabled = false;
