@@ -45,10 +45,10 @@ public class picking_script : MonoBehaviour {
 		GameObject.Find ("Clik_1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled=false;
 		on_button.SetActive (false);
-		StartCoroutine ("oven_working");
+		StartCoroutine ("machine_working");
 	}
 	//..........................machine function 
-	IEnumerator oven_working(){
+	IEnumerator machine_working(){
 		yield return new WaitForSeconds (1.0f);
 		iTween.MoveTo(GameObject.Find("picking-machine"), iTween.Hash("x", -1.45f, "y", 2.21f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 	}
