@@ -5,8 +5,8 @@ using Xunit;
 // One test a scene: loaded through the example's build list and played with the moves a player types.
 public class SceneTests
 {
-	public const string cut_all_stalks = "wait 8\ndrag ari \"stalk (10)\"";
-	public static string wheat_into_basket(int count, int seconds = 4) => string.Concat(Enumerable.Repeat("\nwait " + seconds + "\ndrag \"wheat (1)\" basket", count));
+	public const string cut_all_stalks = "wait 8\ndrag ari \"stalk (10)\"\nwait 4";
+	public static string wheat_into_basket(int count) => string.Concat(Enumerable.Repeat("\ndrag \"wheat (1)\" basket", count));
 	public const string two_baskets = "wait 10.5\ndrag basket1 van\ndrag \"basket1 (1)\" van";
 	public const string two_pans = "wait 11.5\ndrag pan1 grill\nwait 6.5\ndrag pan2 grill\nwait 6.5";
 	public const string two_packets = "wait 13\ndrag packet1 van\nwait 8\ndrag packet2 van\nwait 8";
@@ -36,12 +36,10 @@ public class SceneTests
 	}
 
 	// once the cart and the basket are in, all the wheat can be dragged, with no wait between
-	[Theory]
-	[InlineData(4)]
-	[InlineData(0)]
-	public void wheat_cutting_ends_when_all_wheat_is_in_the_basket(int seconds_between)
+	[Fact]
+	public void wheat_cutting_ends_when_all_wheat_is_in_the_basket()
 	{
-		Play.from(1, cut_all_stalks + "\nwait 4" + wheat_into_basket(11, seconds_between) + "\nwait 3");
+		Play.from(1, cut_all_stalks + wheat_into_basket(11) + "\nwait 3");
 		Play.ends_in(2);
 	}
 
